@@ -1,0 +1,4 @@
+public enum ItemType
+{
+    Wood, Stone, Iron, Charcoal, Flint
+}
