@@ -22,8 +22,7 @@ WriteLine($", out of it {anim.GetFloat("Speed_f")}");
 
 Melee.gameObject.SendMessage("OnTriggerEnter", Bot.GetComponent<Collider>());
 Step();
-var bar = HealthBar;
-WriteLine($"hit bot: health {Bot.HealthCurrent}, bar Percent {bar.Percent}, indicator {bar.BarIndicatorTransform.localScale}, back {bar.BarBackTransform.localScale}");
+WriteLine($"hit bot: health {Bot.HealthCurrent}, bar Percent {HealthBar.Percent}");
 Melee.meleeTrigger.enabled = true;
 Melee.gameObject.SendMessage("OnTriggerEnter", Tree.GetComponent<Collider>());
 WriteLine($"hit tree: health {Tree.health}, weapon strength {WeaponsStrenght.Instance.strength}");

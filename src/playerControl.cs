@@ -69,6 +69,7 @@ public class playerControl : MonoBehaviour
             }
             else
             {
+                if (controller.isGrounded) vSpeed = 0;
                 vSpeed -= gravity * Time.deltaTime;
                 Jump.y = vSpeed;
                 // The 1.5 s start value lasts only until the first step without a request; after

@@ -92,7 +92,8 @@ public class Animator : Component
 
 public class CharacterController : Component
 {
-    public void Move(Vector3 motion) => transform.position += motion;
+    public bool isGrounded => transform.position.y <= 0;
+    public void Move(Vector3 motion) => transform.position += motion with { y = Math.Max(motion.y, -transform.position.y) };
 }
 
 public record struct Vector2(float x, float y)

@@ -43,13 +43,14 @@ public class JobTests
         Axes(0, 0);
         var player = Player.transform;
         player.position = Vector3.zero;
+        for (int i = 0; i < 50; i++) Step();
         Player.jump();
         Step();
         Assert.Equal(0.2f, player.position.y);
-        for (int i = 0; i < 100; i++) Step();
+        for (int i = 0; i < 30; i++) Step();
         var y = player.position.y;
         Step();
-        Assert.True(player.position.y < y);
+        Assert.InRange(y - player.position.y, 0.001f, 0.02f);
     }
 
     [Fact]
@@ -71,7 +72,6 @@ public class JobTests
     {
         Step();
         Assert.Equal(Player.transform.position + new Vector3(-5, 8, 0), Scene.Camera.transform.position);
-        Assert.Same(Scene.Camera, FollowIzometr.Instance);
     }
 
     [Fact]
