@@ -57,8 +57,7 @@ public class BuyRes : MonoBehaviour
             // Charged once for the whole stack, after all count items.
             gc.scores -= cost;
             // Needs an active scene object with this exact name.
-            var settings = GameObject.Find("LANRIDORFlurry").GetComponent<LANRIDORFlurry>();
-            settings.pSetEventKeyVal("Buy Item", txt);
+            GameObject.Find("LANRIDORFlurry").GetComponent<LANRIDORFlurry>().pSetEventKeyVal("Buy Item", txt);
         }
     }
 }
